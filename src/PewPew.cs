@@ -2,7 +2,6 @@ namespace PewPew
 {
     using Microsoft.Xna.Framework;
     using Microsoft.Xna.Framework.Content;
-    using Microsoft.Xna.Framework.GamerServices;
     using Microsoft.Xna.Framework.Graphics;
     using Microsoft.Xna.Framework.Input;
 
@@ -674,7 +673,7 @@ namespace PewPew
             // A single batch draws everything. With the default deferred sort, sprites appear in
             // submission order, so the background must be drawn first or it would cover the
             // entities.
-            spriteBatch.Begin(SpriteBlendMode.AlphaBlend);
+            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend);
             // pass in the sprite batch to the background
             myBackground.Draw(spriteBatch);
             entityManager.Draw(spriteBatch);
