@@ -11,7 +11,7 @@ namespace PewPew
 	{
 		#region Variables
 		private Texture2D texture;
-		private Vector2 screenSize;
+		private int screenWidth;
 		private float offset;
 		#endregion
 
@@ -19,7 +19,7 @@ namespace PewPew
 		public void Load(GraphicsDevice device, Texture2D backgroundTexture)
 		{
 			texture = backgroundTexture;
-			screenSize = new Vector2(device.Viewport.Width, device.Viewport.Height);
+			screenWidth = device.Viewport.Width;
 			offset = 0;
 		}
 		#endregion
@@ -36,7 +36,7 @@ namespace PewPew
 		public void Draw(SpriteBatch spriteBatch)
 		{
 			// Centred horizontally on the screen.
-			float x = (screenSize.X - texture.Width) / 2;
+			float x = (screenWidth - texture.Width) / 2f;
 			spriteBatch.Draw(texture, new Vector2(x, offset), Color.White);
 			spriteBatch.Draw(texture, new Vector2(x, offset - texture.Height), Color.White);
 		}
