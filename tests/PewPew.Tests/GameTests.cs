@@ -77,7 +77,7 @@ namespace PewPew
 			device.SetRenderTarget(null);
 			Color[] pixels = new Color[1024 * 768];
 			target.GetData(pixels);
-			return Enumerable.Range(0, 768).Where(y => pixels.Skip(y * 1024).Take(1024).Contains(Color.Red)).ToArray();
+			return Enumerable.Range(0, 768).Where(y => Array.IndexOf(pixels, Color.Red, y * 1024, 1024) >= 0).ToArray();
 		}
 		#endregion
 
