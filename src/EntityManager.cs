@@ -47,7 +47,8 @@ namespace PewPew
 				CompareAgainst(entityNode);	//compare it against other entities
 
 				// Margins are two sprite sizes, except eleven heights above the top so wrapped
-				// enemies can re-enter; removed entities are not updated.
+				// enemies can re-enter; removed entities are not updated. The player's ship is never
+				// removed, as the game still moves it and fires from it.
 				if (entity.Pos.X < 0 - entity.Width * 2)
 					remove = true;
 				else if (entity.Pos.X > screenBounds.Width + entity.Width * 2)
@@ -57,7 +58,7 @@ namespace PewPew
 				else if (entity.Pos.Y > screenBounds.Height + entity.Height * 2)
 					remove = true;
 
-				if (remove == true)
+				if (remove == true && entity.GetEntityType() != "Player")
 				{
 					RemoveEntity(entity);   //remove out off node
 					entity.Dispose();		//clean up object
@@ -111,10 +112,10 @@ namespace PewPew
 
 				if (Collision.Intersects(entityA, entityB))
 				{
-					// Hit objects are moved to Y = -100 rather than deleted; the bounds check then
-					// removes them when out of range.
-					entityA.Pos = new Vector2(entityA.Pos.X, -100);
-					entityB.Pos = new Vector2(entityB.Pos.X, -100);
+					// Hit objects are moved a height past the top margin rather than deleted; the bounds
+					// check then removes them, all but the player's ship.
+					entityA.Pos = new Vector2(entityA.Pos.X, 0 - entityA.Height * 12);
+					entityB.Pos = new Vector2(entityB.Pos.X, 0 - entityB.Height * 12);
 				}
 			}
 		}

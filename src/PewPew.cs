@@ -143,9 +143,13 @@ namespace PewPew
         {
             entityManager = new EntityManager();
             graphics = new GraphicsDeviceManager(this);
-            // Every start position is computed here from Window.ClientBounds, before Initialize
-            // switches the back buffer to 1024x768. The positions are fixed from the client size
-            // at this moment and do not move when the resolution changes later.
+            // Every start position below is computed from Window.ClientBounds, so the window is
+            // set to 1024x768 first: the first ApplyChanges creates the device, the second resizes
+            // the window. The positions do not move when the resolution changes later.
+            graphics.ApplyChanges();
+            graphics.PreferredBackBufferWidth = 1024;
+            graphics.PreferredBackBufferHeight = 768;
+            graphics.ApplyChanges();
             ship = new Ship(new Vector2(Window.ClientBounds.Width / 2, Window.ClientBounds.Height - 64));
             // The enemies form six columns of nine, at 32, 64 and 96 pixels either side of the
             // centre. Enemy1 columns are on the left (minus offsets) and Enemy2 columns are on the
@@ -439,8 +443,8 @@ namespace PewPew
             // set resolution
             graphics.PreferredBackBufferWidth = 1024;
             graphics.PreferredBackBufferHeight = 768;
-            // Without ApplyChanges the preferred size is only picked up later, so the device would
-            // not yet have the 1024x768 back buffer when base.Initialize and LoadContent run.
+            // The constructor has already applied this size; applying it again keeps the 1024x768
+            // back buffer for base.Initialize and LoadContent.
             graphics.ApplyChanges();
 
             // This runs LoadContent. Everything it uses (contentManager, the entities built in the
@@ -589,8 +593,10 @@ namespace PewPew
         /// </summary>
         protected override void UnloadContent()
         {
-            // This unloads what the Game's own Content property loaded.
+            // This unloads what the Game's own Content property loaded. The textures came through
+            // the static manager, which is disposed too, unloading them.
             Content.Unload();
+            contentManager.Dispose();
         }
 
         /// <summary>

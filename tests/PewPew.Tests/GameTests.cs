@@ -89,11 +89,11 @@ namespace PewPew
 			Assert.Equal(768, game.GraphicsDevice.PresentationParameters.BackBufferHeight);
 			EntityManager entityManager = (EntityManager)typeof(PewPew).GetField("entityManager", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(game);
 			LinkedList<Entity> entities = Entities(entityManager);
-			Assert.Single(entities.OfType<Ship>());
+			Assert.Equal(new Vector2(512, 704), Assert.Single(entities.OfType<Ship>()).Pos);
 			Assert.Equal(54, entities.OfType<Enemy1>().Count());
 			Assert.Equal(54, entities.OfType<Enemy2>().Count());
 			// Those still above the top fall straight, so they still stand in their columns.
-			Assert.Equal(6, entities.OfType<Enemy>().Where(e => e.Pos.Y < 0).Select(e => e.Pos.X).Distinct().Count());
+			Assert.Equal(new float[] { 416, 448, 480, 544, 576, 608 }, entities.OfType<Enemy>().Where(e => e.Pos.Y < 0).Select(e => e.Pos.X).Distinct().Order());
 			Assert.All(entities, e => Assert.NotNull(e.Texture));
 		}
 
@@ -203,7 +203,7 @@ namespace PewPew
 
 		#region Hits
 		[Fact]
-		public void Hit_ParksTheShotAndTheEnemyAtYMinus100_AndTheShotIsRemoved()
+		public void Hit_RemovesTheShotAndTheEnemy()
 		{
 			EntityManager entityManager = new EntityManager();
 			Enemy enemy = Loaded(new Enemy(new Vector2(100, 100)), "Textures/enemy01");
@@ -212,9 +212,7 @@ namespace PewPew
 			entityManager.AddEntity(shot);
 
 			entityManager.Update(Time(1000), Screen);
-			Assert.Equal(new Vector2(100, -100), enemy.Pos);
-			Assert.Equal(-100, shot.Pos.Y);
-			Assert.Equal(new Entity[] { enemy }, Entities(entityManager));
+			Assert.Empty(Entities(entityManager));
 		}
 
 		[Fact]
@@ -239,8 +237,8 @@ namespace PewPew
 			Enemy rammer = Loaded(new Enemy(new Vector2(510, 380)), "Textures/enemy01");
 			entityManager.AddEntity(rammer);
 			entityManager.Update(Time(1016), Screen);
-			Assert.Equal(-100, ship.Pos.Y);
-			Assert.Equal(-100, rammer.Pos.Y);
+			Assert.True(ship.Pos.Y < 0);
+			Assert.Equal(new Entity[] { ship, shotA, shotB, enemyA, enemyB }, Entities(entityManager));
 		}
 
 		[Fact]
@@ -260,7 +258,7 @@ namespace PewPew
 		}
 
 		[Fact]
-		public void EntitiesFarOffScreenAreRemoved_WhileThoseWaitingAboveTheTopStay()
+		public void EntitiesFarOffScreenAreRemoved_WhileThoseWaitingAboveTheTopAndTheShipStay()
 		{
 			EntityManager entityManager = new EntityManager();
 			Vector2[] starts = { new Vector2(-65, 100), new Vector2(1024 + 65, 100), new Vector2(100, 768 + 65), new Vector2(100, -353), new Vector2(-64, 100), new Vector2(100, -352) };
@@ -269,6 +267,12 @@ namespace PewPew
 
 			entityManager.Update(Time(1000), Screen);
 			Assert.Equal(starts.Skip(4), Entities(entityManager).Select(e => e.Pos));
+
+			Ship ship = Loaded(new Ship(new Vector2(1024 + 65, 100)), "Textures/ship");
+			entityManager.AddEntity(ship);
+			entityManager.Update(Time(1016), Screen);
+			Assert.Contains(ship, Entities(entityManager));
+			ship.Fire(Time(1016), entityManager);
 		}
 		#endregion
 
