@@ -21,7 +21,7 @@ namespace PewPew
 		public Entity(Vector2 start)
 		{
 			pos = start;
-			vel = new Vector2(0, 0);
+			vel = Vector2.Zero;
 			SetEntityType("Entity");
 		}
 
@@ -95,7 +95,7 @@ namespace PewPew
 			{
 				// Rounding to whole pixels keeps sprites from shimmering between pixels while
 				// drifting.
-				return new Vector2((float)Math.Round((double)(Pos.X)), (float)Math.Round((double)(Pos.Y)));
+				return new Vector2((float)Math.Round(Pos.X), (float)Math.Round(Pos.Y));
 			}
 		}
 
