@@ -99,9 +99,9 @@ namespace PewPew
 		public static void FireSingleShot(Vector2 start, PewPew.Direction direction, string projectileType, int shotSpeed, EntityManager em)
 		{
 			if (ShootingDown(direction))
-				em.AddEntity(new Projectile(new Vector2(start.X, start.Y), down0 * shotSpeed, projectileType));
+				em.AddEntity(new Projectile(start, down0 * shotSpeed, projectileType));
 			else
-				em.AddEntity(new Projectile(new Vector2(start.X, start.Y), up0 * shotSpeed, projectileType));
+				em.AddEntity(new Projectile(start, up0 * shotSpeed, projectileType));
 		}
 
 		/// <summary>
